@@ -353,7 +353,7 @@ namespace FlickrUpload
 
         private void MainForm_Resize(object sender, EventArgs e)
         {
-            if (!this.captureManager.IsCaptureMode)
+            if (this.captureManager != null && !this.captureManager.IsCaptureMode)
             {
                 this.MinimiseToTray();
             }
@@ -425,7 +425,7 @@ namespace FlickrUpload
 
         private void RestoreFromTray()
         {
-            if (this.WindowState != FormWindowState.Normal)
+            if (!this.Visible || this.WindowState != FormWindowState.Normal)
             {
                 this.Show();
                 this.ShowInTaskbar = true;
