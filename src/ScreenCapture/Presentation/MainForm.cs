@@ -298,7 +298,7 @@ namespace FlickrUpload
             if (selectedItems.Count > 0)
             {
                 FileEventArgs args = selectedItems[0].Tag as FileEventArgs;
-                ProcessStartInfo info = new ProcessStartInfo(args.FilePath);
+                ProcessStartInfo info = DesktopShell.Open(args.FilePath);
                 Process.Start(info);
             }
         }
@@ -361,7 +361,7 @@ namespace FlickrUpload
 
         private void openFolder_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo(AppConstants.InstallFolderPath));
+            Process.Start(DesktopShell.Open(AppConstants.InstallFolderPath));
         }
 
         private void HandleStartCapture(object sender, EventArgs e)
