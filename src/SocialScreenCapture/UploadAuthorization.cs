@@ -59,8 +59,8 @@ namespace FlickrUpload {
 		private void AppAuthorization_Load(object sender, EventArgs e) {
 			// Set some text.
 			lblAuthStatus.Text = IntroText;
-			lblInstructions.Text = CompleteInstruction;
-			lblSizeWarning.Text = RevokeNotice;
+			lblInstructions.Text = ProcessText;
+			lblSizeWarning.Text = InternetNotice;
 		}
 
 		private void btnAuthorize_Click(object sender, EventArgs e) {
@@ -71,8 +71,8 @@ namespace FlickrUpload {
 
 					// change the appropriate text.
 					lblAuthStatus.Text = ReturnNotice;
-					lblInstructions.Text = ProcessText;
-					lblSizeWarning.Text = InternetNotice;
+					lblInstructions.Text = CompleteInstruction;
+					lblSizeWarning.Text = RevokeNotice;
 					btnAuthorize.Text = "Complete Authorization";
 				} catch (Exception ex) {
 					MessageBox.Show(ex.Message, Text);

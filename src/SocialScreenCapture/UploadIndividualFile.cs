@@ -45,7 +45,7 @@ namespace FlickrUpload {
 			try {
 				UploadExtender.IsFamily = cbxFamilyFile.Checked;
 				UploadExtender.IsFriend = cbxFriendFile.Checked;
-				UploadExtender.IsPublic = cbxPrivateFile.Checked;
+				UploadExtender.IsPublic = !cbxPrivateFile.Checked;
 				UploadExtender.IsSearchable = cbxPublicFile.Checked;
 				UploadExtender.FileDescription = tbxFileDescription.Text;
 				UploadExtender.FileTags = tbxFileTags.Text;
