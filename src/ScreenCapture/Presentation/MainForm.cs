@@ -31,6 +31,7 @@ namespace FlickrUpload
         private ScreenCapturer captureManager;
 
         private bool hasShownToolTip;
+        private System.Drawing.Rectangle normalBounds;
 
         protected override void Dispose(bool disposing)
         {
@@ -386,6 +387,9 @@ namespace FlickrUpload
         private void TryEnterCaptureMode()
         {
             this.captureManager.IsCaptureMode = true;
+            this.normalBounds = this.Bounds;
+            this.Location = Screen.FromControl(this).Bounds.Location; // Mono can't maximize a window of fixed size
+            this.ClientSize = Screen.FromControl(this).Bounds.Size;
             this.Opacity = 0.3;
             this.WindowState = FormWindowState.Maximized;
             this.FormBorderStyle = FormBorderStyle.None;
@@ -400,7 +404,8 @@ namespace FlickrUpload
         {
             this.Opacity = 1.0;
             this.WindowState = FormWindowState.Normal;
-            this.FormBorderStyle = FormBorderStyle.Sizable;
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            if (this.captureManager.IsCaptureMode) this.Bounds = this.normalBounds;
             this.menuBar.Visible = true;
             this.captureListBox.Visible = true;
             this.captureManager.IsCaptureMode = false;
