@@ -9,7 +9,10 @@ namespace FlickrUpload {
 		[STAThread]
 		static void Main() {
 			Application.EnableVisualStyles();
-			Application.Run(new MainForm());
+			// Disposed here, with its tray icon: under Mono the icon's finalizer hangs the exit.
+			using (MainForm form = new MainForm()) {
+				Application.Run(form);
+			}
 		}
 	}
 }
