@@ -17,11 +17,6 @@ namespace FlickrUpload.Tests {
 	public class ShareTests : UiTest {
 		private static readonly string Photos = Environment.GetEnvironmentVariable("FLICKR_PHOTOS");
 
-		public ShareTests() {
-			File.Delete(AppConstants.PersistentFilePath);
-			Messages.Clear();
-		}
-
 		private static string[] Uploads() {
 			return Directory.GetFiles(Photos, "*.xml");
 		}

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -18,10 +19,14 @@ namespace FlickrUpload.Tests {
 	/// only writes down what it was asked to open, and dialogs driven as they are shown.
 	/// </summary>
 	public abstract class UiTest {
-		protected static readonly string OpenedLog;
+		protected static string OpenedLog;
 		protected static readonly List<string> Messages = new List<string>();
 
-		static UiTest() {
+		/// <summary>
+		/// Runs before any code of the tests, so that the program's folder is set before it is first read.
+		/// </summary>
+		[ModuleInitializer]
+		internal static void Setup() {
 			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ssc-tests-" + Guid.NewGuid())).FullName;
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
 			OpenedLog = Path.Combine(folder, "opened.log");
@@ -37,6 +42,14 @@ namespace FlickrUpload.Tests {
 					box.Close();
 				}
 			};
+		}
+
+		/// <summary>
+		/// Each test begins with no settings and no message shown.
+		/// </summary>
+		protected UiTest() {
+			File.Delete(AppConstants.PersistentFilePath);
+			Messages.Clear();
 		}
 
 		/// <summary>
@@ -90,4 +103,12 @@ namespace FlickrUpload.Tests {
 			return File.Exists(OpenedLog) ? File.ReadAllLines(OpenedLog).Length : 0;
 		}
 	}
+}
+
+namespace System.Runtime.CompilerServices {
+	/// <summary>
+	/// Marks a module initializer (not in .NET Framework 4.8's library; the compiler and Mono know it).
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method)]
+	internal sealed class ModuleInitializerAttribute : Attribute { }
 }
