@@ -42,6 +42,17 @@ namespace FlickrUpload.Tests {
 		}
 
 		[Fact]
+		public void ExitEndsTheProgram() {
+			MainForm shown = null;
+			WhenShown<MainForm>(form => {
+				shown = form;
+				MenuItem(form, "exitMenuItem").PerformClick();
+			});
+			typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+			Assert.True(shown.IsDisposed);
+		}
+
+		[Fact]
 		public void HelpShowsAboutWithItsImage() {
 			using (MainForm form = ShowMainForm()) {
 				Image shown = null;
@@ -58,8 +69,7 @@ namespace FlickrUpload.Tests {
 		public void MinimisingHidesToTheTrayAndDoubleClickRestores() {
 			using (MainForm form = ShowMainForm()) {
 				form.WindowState = FormWindowState.Minimized;
-				for (int i = 0; i < 60 && form.Visible; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-				Assert.False(form.Visible);
+				Assert.True(WaitFor(() => !form.Visible));
 				Assert.False(form.ShowInTaskbar);
 				Assert.True(Field<bool>(form, "hasShownToolTip"));
 
@@ -72,8 +82,11 @@ namespace FlickrUpload.Tests {
 		[Fact]
 		public void CaptureSavesTheDraggedAreaAndListsIt() {
 			using (MainForm form = ShowMainForm()) {
+				Rectangle normal = form.Bounds;
 				MenuItem(form, "fileMenuItem").PerformClick();
+				Assert.True(WaitFor(() => form.RectangleToScreen(form.ClientRectangle).Contains(Screen.FromControl(form).Bounds)));
 				Drag(form, new Point(30, 40), new Point(150, 100));
+				Assert.Equal(normal.Size, form.Size);
 
 				ListViewItem item = Assert.Single(CaptureList(form).Items.Cast<ListViewItem>());
 				FileEventArgs saved = (FileEventArgs)item.Tag;

@@ -68,7 +68,7 @@ namespace FlickrUpload.Tests {
 			}
 
 			Assert.Empty(Messages);
-			XElement[] added = Uploads().Skip(uploads).Select(XElement.Load).OrderBy(x => (int)x.Attribute("id")).ToArray();
+			XElement[] added = Uploads().Select(XElement.Load).OrderBy(x => (int)x.Attribute("id")).Skip(uploads).ToArray();
 			Assert.Equal(new[] { "First", "Second" }, added.Select(x => (string)x.Element("title")));
 			Assert.Equal("social screen capture, test", (string)added[0].Element("tags"));
 			Assert.Equal(new[] { "0", "1" }, added.Select(x => (string)x.Element("is_public")));

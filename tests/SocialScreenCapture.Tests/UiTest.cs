@@ -62,17 +62,28 @@ namespace FlickrUpload.Tests {
 		}
 
 		/// <summary>
-		/// Runs the action once on the first dialog of the type shown from now on.
+		/// Runs the action once on the first form of the type shown from now on.
 		/// </summary>
 		protected static void WhenShown<T>(Action<T> action) where T : Form {
 			EventHandler idle = null;
 			idle = (s, e) => {
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible);
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 				if (form == null) return;
 				Application.Idle -= idle;
 				action(form);
 			};
 			Application.Idle += idle;
+		}
+
+		/// <summary>
+		/// Handles the window system's events until the condition holds, for three seconds at most.
+		/// </summary>
+		protected static bool WaitFor(Func<bool> condition) {
+			for (int i = 0; i < 60 && !condition(); i++) {
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return condition();
 		}
 
 		protected static T Find<T>(Control form, string name) where T : Control {
