@@ -79,10 +79,14 @@ namespace FlickrUpload {
 				}
 			} else {
 				// Try to complete authorization
-				UploadExtender.IsExtenderAuthorized = true;
-				UploadExtender.CompleteAuthentication();
-				btnAuthorize.DialogResult = DialogResult.OK;
-				Close();
+				try {
+					UploadExtender.CompleteAuthentication();
+					UploadExtender.IsExtenderAuthorized = true;
+					DialogResult = DialogResult.OK;
+					Close();
+				} catch (Exception ex) {
+					MessageBox.Show(ex.Message, Text);
+				}
 			}
 		}
 

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using FlickrNet;
 using Xunit;
 
 namespace FlickrUpload.Tests {
@@ -44,7 +43,9 @@ namespace FlickrUpload.Tests {
 				share = ((ToolStripMenuItem)share).DropDownItems["shareMenuItem"];
 
 				int progress = 0;
+				AuthorizationForm shown = null;
 				WhenShown<AuthorizationForm>(auth => {
+					shown = auth;
 					Button authorize = Find<Button>(auth, "btnAuthorize");
 					int before = OpenedCount();
 					authorize.PerformClick();
@@ -57,6 +58,7 @@ namespace FlickrUpload.Tests {
 					details.Close();
 				});
 				share.PerformClick();
+				Assert.Equal(DialogResult.OK, shown.DialogResult);
 				Assert.Equal(100, progress);
 
 				// The stored authorization is used again, by a new uploader as after a restart.
@@ -78,19 +80,28 @@ namespace FlickrUpload.Tests {
 		}
 
 		[Fact]
-		public void CompleteAuthorizationBeforeThePageWasOpenedFailsAndStoresNoToken() {
+		public void CompleteAuthorizationBeforeThePageWasOpenedIsShownAndCanBeDoneAgain() {
 			FlickrUploader uploader = new FlickrUploader();
 			using (AuthorizationForm auth = new AuthorizationForm { UploadExtender = uploader }) {
 				auth.Show();
 				Button authorize = Find<Button>(auth, "btnAuthorize");
+				int before = OpenedCount();
 				authorize.PerformClick();
 				Assert.Equal("Complete Authorization", authorize.Text);
 				Assert.Equal(AuthorizationForm.CompleteInstruction, Find<Label>(auth, "lblInstructions").Text);
 
-				Assert.Throws<FlickrApiException>(() => authorize.PerformClick());
+				authorize.PerformClick();
+				Assert.Equal(new[] { "Invalid frob" }, Messages);
+				Assert.True(auth.Visible);
+				Assert.False(uploader.IsExtenderAuthorized);
+				Assert.False(SettingStore.Load().SettingExists("Flickr", "AuthToken"));
+
+				new WebClient().DownloadString(Opened(before));
+				authorize.PerformClick();
+				Assert.False(auth.Visible);
 			}
-			Assert.False(uploader.IsExtenderAuthorized);
-			Assert.False(SettingStore.Load().SettingExists("Flickr", "AuthToken"));
+			Assert.True(uploader.IsExtenderAuthorized);
+			Assert.True(SettingStore.Load().SettingExists("Flickr", "AuthToken"));
 		}
 
 		[Fact]
