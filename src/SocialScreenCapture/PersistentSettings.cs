@@ -32,8 +32,7 @@ namespace FlickrUpload {
 		/// <returns>Returns a list of all settings. Null if there are no tables associated with the key.</returns>
 		public List<UserSetting> GetEntries(string dictTable) {
 			List<UserSetting> settings = null;
-			bool exists = settingTables.TryGetValue(dictTable, out settings);
-			if (!exists) return null;
+			if (!settingTables.TryGetValue(dictTable, out settings)) return null;
 			return settings;
 		}
 
@@ -44,8 +43,7 @@ namespace FlickrUpload {
 		/// <returns>True if it exists. False otherwise.</returns>
 		public bool ContainsKey(string dictTable) {
 			List<UserSetting> settings = null;
-			bool exists = settingTables.TryGetValue(dictTable, out settings);
-			if (!exists) return false;
+			if (!settingTables.TryGetValue(dictTable, out settings)) return false;
 			return true;
 		}
 
@@ -56,8 +54,7 @@ namespace FlickrUpload {
 		/// <param name="setting">The setting to add.</param>
 		public void AddEntry(string dictTable, UserSetting setting) {
 			List<UserSetting> settings = null;
-			bool exists = settingTables.TryGetValue(dictTable, out settings);
-			if (!exists) return;
+			if (!settingTables.TryGetValue(dictTable, out settings)) return;
 			settings.Add(setting);
 		}
 
@@ -66,8 +63,7 @@ namespace FlickrUpload {
 		/// </summary>
 		/// <param name="tableName">The name of the table.</param>
 		public void AddGroup(string tableName) {
-			List<UserSetting> newSettingsTable = new List<UserSetting>();
-			settingTables.Add(tableName, newSettingsTable);
+			settingTables.Add(tableName, new List<UserSetting>());
 		}
 
 		/// <summary>
@@ -125,8 +121,7 @@ namespace FlickrUpload {
 				if (stream.Length != 0) {
 					BinaryFormatter formatter = new BinaryFormatter();
 					formatter.Binder = new SettingsBinder();
-					SettingStore s = formatter.Deserialize(stream) as SettingStore;
-					return s;
+					return formatter.Deserialize(stream) as SettingStore;
 				} else {
 					return new SettingStore();
 				}

@@ -290,7 +290,7 @@ namespace FlickrUpload
 
         private void MainForm_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27) this.FinaliseCaptureMode();
+            if (e.KeyChar == (char)Keys.Escape) this.FinaliseCaptureMode();
         }
 
         private void ViewCapture(object sender, EventArgs e)
@@ -299,8 +299,7 @@ namespace FlickrUpload
             if (selectedItems.Count > 0)
             {
                 FileEventArgs args = selectedItems[0].Tag as FileEventArgs;
-                ProcessStartInfo info = DesktopShell.Open(args.FilePath);
-                Process.Start(info);
+                Process.Start(DesktopShell.Open(args.FilePath));
             }
         }
 
