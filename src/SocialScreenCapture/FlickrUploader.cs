@@ -53,7 +53,7 @@ namespace FlickrUpload {
 		public void CompleteAuthentication() {
 			flickr.AuthToken = flickr.AuthGetToken(frob).Token;
 			SettingStore store = SettingStore.Load();
-			store.SetEntry(ServiceName, new UserSetting(TokenSetting, flickr.AuthToken));
+			store.UpdateSetting(ServiceName, new UserSetting(TokenSetting, flickr.AuthToken));
 			store.Save();
 		}
 

@@ -28,33 +28,33 @@ namespace FlickrUpload {
 		/// <summary>
 		/// Retrieves all settings for a given uploader.
 		/// </summary>
-		/// <param name="dictTable">The uploader name of the table beign retrieved.</param>
+		/// <param name="tableName">The uploader name of the table beign retrieved.</param>
 		/// <returns>Returns a list of all settings. Null if there are no tables associated with the key.</returns>
-		public List<UserSetting> GetEntries(string dictTable) {
+		public List<UserSetting> GetSettings(string tableName) {
 			List<UserSetting> settings = null;
-			if (!settingTables.TryGetValue(dictTable, out settings)) return null;
+			if (!settingTables.TryGetValue(tableName, out settings)) return null;
 			return settings;
 		}
 
 		/// <summary>
 		/// Determines if a persistent table exists.
 		/// </summary>
-		/// <param name="dictTable">The table to check.</param>
+		/// <param name="tableName">The table to check.</param>
 		/// <returns>True if it exists. False otherwise.</returns>
-		public bool ContainsKey(string dictTable) {
+		public bool TableExists(string tableName) {
 			List<UserSetting> settings = null;
-			if (!settingTables.TryGetValue(dictTable, out settings)) return false;
+			if (!settingTables.TryGetValue(tableName, out settings)) return false;
 			return true;
 		}
 
 		/// <summary>
 		/// Adds a setting to a given settings table.
 		/// </summary>
-		/// <param name="dictTable">The table to add the setting to.</param>
+		/// <param name="tableName">The table to add the setting to.</param>
 		/// <param name="setting">The setting to add.</param>
-		public void AddEntry(string dictTable, UserSetting setting) {
+		public void AddSetting(string tableName, UserSetting setting) {
 			List<UserSetting> settings = null;
-			if (!settingTables.TryGetValue(dictTable, out settings)) return;
+			if (!settingTables.TryGetValue(tableName, out settings)) return;
 			settings.Add(setting);
 		}
 
@@ -62,27 +62,27 @@ namespace FlickrUpload {
 		/// Adds a new table.
 		/// </summary>
 		/// <param name="tableName">The name of the table.</param>
-		public void AddGroup(string tableName) {
+		public void AddTable(string tableName) {
 			settingTables.Add(tableName, new List<UserSetting>());
 		}
 
 		/// <summary>
 		/// Updates a setting. Adds a new table and setting as necessary.
 		/// </summary>
-		/// <param name="dictTable">The table to update the setting in.</param>
+		/// <param name="tableName">The table to update the setting in.</param>
 		/// <param name="setting">The setting to update.</param>
-		public void SetEntry(string dictTable, UserSetting setting) {
-			if (!ContainsKey(dictTable)) {
-				AddGroup(dictTable);
-				AddEntry(dictTable, setting);
+		public void UpdateSetting(string tableName, UserSetting setting) {
+			if (!TableExists(tableName)) {
+				AddTable(tableName);
+				AddSetting(tableName, setting);
 				return;
 			}
-			else if (!SettingExists(dictTable, setting.SettingName)) {
-				AddEntry(dictTable, setting);
+			else if (!SettingExists(tableName, setting.SettingName)) {
+				AddSetting(tableName, setting);
 				return;
 			} else {
-				RemoveSetting(dictTable, setting);
-				AddEntry(dictTable, setting);
+				RemoveSetting(tableName, setting);
+				AddSetting(tableName, setting);
 			}
 		}
 

@@ -6,8 +6,8 @@ namespace FlickrUpload {
 		/// Finds a setting by name.
 		/// </summary>
 		/// <returns>The setting. Null if the table or the setting does not exist.</returns>
-		public UserSetting GetSetting(string dictTable, string settingName) {
-			List<UserSetting> settings = GetEntries(dictTable);
+		public UserSetting GetSetting(string tableName, string settingName) {
+			List<UserSetting> settings = GetSettings(tableName);
 			if (settings == null) return null;
 			return settings.Find(s => s.SettingName == settingName);
 		}
@@ -15,15 +15,15 @@ namespace FlickrUpload {
 		/// <summary>
 		/// Determines if a setting exists in a table.
 		/// </summary>
-		public bool SettingExists(string dictTable, string settingName) {
-			return GetSetting(dictTable, settingName) != null;
+		public bool SettingExists(string tableName, string settingName) {
+			return GetSetting(tableName, settingName) != null;
 		}
 
 		/// <summary>
 		/// Removes the settings of the same name as the given one from a table.
 		/// </summary>
-		public void RemoveSetting(string dictTable, UserSetting setting) {
-			List<UserSetting> settings = GetEntries(dictTable);
+		public void RemoveSetting(string tableName, UserSetting setting) {
+			List<UserSetting> settings = GetSettings(tableName);
 			if (settings != null) settings.RemoveAll(s => s.SettingName == setting.SettingName);
 		}
 	}

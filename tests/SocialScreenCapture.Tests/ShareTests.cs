@@ -107,7 +107,7 @@ namespace FlickrUpload.Tests {
 		[Fact]
 		public void UploadThatTheServiceRefusesIsShownAndNothingIsStored() {
 			SettingStore store = SettingStore.Load();
-			store.SetEntry("Flickr", new UserSetting("AuthToken", "not-a-token"));
+			store.UpdateSetting("Flickr", new UserSetting("AuthToken", "not-a-token"));
 			store.Save();
 			int uploads = Uploads().Length;
 			FlickrUploader uploader = new FlickrUploader { FilePath = NewImage("refused.png"), FileName = "refused.png" };
@@ -123,16 +123,16 @@ namespace FlickrUpload.Tests {
 		[Fact]
 		public void SettingsAreSavedLoadedAndReplacedByName() {
 			SettingStore store = SettingStore.Load();
-			store.SetEntry("Flickr", new UserSetting("AuthToken", "first"));
-			store.SetEntry("Flickr", new UserSetting("Other", "kept"));
-			store.SetEntry("Flickr", new UserSetting("AuthToken", "second"));
+			store.UpdateSetting("Flickr", new UserSetting("AuthToken", "first"));
+			store.UpdateSetting("Flickr", new UserSetting("Other", "kept"));
+			store.UpdateSetting("Flickr", new UserSetting("AuthToken", "second"));
 			store.Save();
 
 			SettingStore loaded = SettingStore.Load();
-			Assert.Equal(new[] { "kept", "second" }, loaded.GetEntries("Flickr").Select(s => s.SettingValue));
+			Assert.Equal(new[] { "kept", "second" }, loaded.GetSettings("Flickr").Select(s => s.SettingValue));
 			loaded.RemoveSetting("Flickr", new UserSetting("Other", null));
 			Assert.False(loaded.SettingExists("Flickr", "Other"));
-			Assert.Null(loaded.GetEntries("Picasa"));
+			Assert.Null(loaded.GetSettings("Picasa"));
 		}
 
 		[Fact]
