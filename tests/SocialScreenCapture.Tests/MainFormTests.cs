@@ -95,7 +95,7 @@ namespace FlickrUpload.Tests {
 				using (Image image = Image.FromFile(saved.FilePath)) {
 					Assert.Equal(new Size(120, 60), image.Size);
 				}
-				Assert.True(Find<Panel>(form, "captureListBox").Visible);
+				Assert.True(Find<Panel>(form, "captureListPanel").Visible);
 			}
 		}
 

@@ -39,7 +39,7 @@ namespace FlickrUpload.Tests {
 				form.Show();
 				Call(form, "captureManager_FileSaved", null, new FileEventArgs(capture));
 				Find<ListView>(form, "captureListView").Items[0].Selected = true;
-				ToolStripItem share = Find<ListView>(form, "captureListView").ContextMenuStrip.Items["viewMenuItem"];
+				ToolStripItem share = Find<ListView>(form, "captureListView").ContextMenuStrip.Items["actionsMenuItem"];
 				share = ((ToolStripMenuItem)share).DropDownItems["shareMenuItem"];
 
 				int progress = 0;

@@ -14,13 +14,13 @@ namespace FlickrUpload
         IContainer components;
         private MenuStrip menuBar;
         private ToolStripMenuItem fileMenuItem;
-        private Panel captureListBox;
+        private Panel captureListPanel;
         private ListView captureListView;
         private ColumnHeader pathColumnHeader;
         private ContextMenuStrip captureItemContextMenuStrip;
         private ToolStripMenuItem shareMenuItem;
         private ToolStripMenuItem emailMenuItem;
-        private ToolStripMenuItem viewMenuItem;
+        private ToolStripMenuItem actionsMenuItem;
         private NotifyIcon trayIcon;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem exitMenuItem;
@@ -55,11 +55,11 @@ namespace FlickrUpload
             this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.captureListBox = new System.Windows.Forms.Panel();
+            this.captureListPanel = new System.Windows.Forms.Panel();
             this.captureListView = new System.Windows.Forms.ListView();
             this.pathColumnHeader = new System.Windows.Forms.ColumnHeader();
             this.captureItemContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.actionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.shareMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.emailMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -68,7 +68,7 @@ namespace FlickrUpload
             this.startCaptureMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.quitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuBar.SuspendLayout();
-            this.captureListBox.SuspendLayout();
+            this.captureListPanel.SuspendLayout();
             this.captureItemContextMenuStrip.SuspendLayout();
             this.trayIconMenu.SuspendLayout();
             this.SuspendLayout();
@@ -106,13 +106,13 @@ namespace FlickrUpload
             this.helpToolStripMenuItem.Text = "&Help";
             this.helpToolStripMenuItem.Click += new System.EventHandler(this.HandleAboutClicked);
             // 
-            // captureListBox
+            // captureListPanel
             // 
-            this.captureListBox.Controls.Add(this.captureListView);
-            this.captureListBox.Location = new System.Drawing.Point(12, 27);
-            this.captureListBox.Name = "captureListBox";
-            this.captureListBox.Size = new System.Drawing.Size(471, 216);
-            this.captureListBox.TabIndex = 2;
+            this.captureListPanel.Controls.Add(this.captureListView);
+            this.captureListPanel.Location = new System.Drawing.Point(12, 27);
+            this.captureListPanel.Name = "captureListPanel";
+            this.captureListPanel.Size = new System.Drawing.Size(471, 216);
+            this.captureListPanel.TabIndex = 2;
             // 
             // captureListView
             // 
@@ -139,19 +139,19 @@ namespace FlickrUpload
             // captureItemContextMenuStrip
             // 
             this.captureItemContextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.viewMenuItem,
+            this.actionsMenuItem,
             this.openFolderMenuItem});
             this.captureItemContextMenuStrip.Name = "itemContextMenu";
             this.captureItemContextMenuStrip.Size = new System.Drawing.Size(136, 48);
             // 
-            // viewMenuItem
+            // actionsMenuItem
             // 
-            this.viewMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.actionsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.shareMenuItem,
             this.emailMenuItem});
-            this.viewMenuItem.Name = "viewMenuItem";
-            this.viewMenuItem.Size = new System.Drawing.Size(135, 22);
-            this.viewMenuItem.Text = "Actions";
+            this.actionsMenuItem.Name = "actionsMenuItem";
+            this.actionsMenuItem.Size = new System.Drawing.Size(135, 22);
+            this.actionsMenuItem.Text = "Actions";
             // 
             // shareMenuItem
             // 
@@ -210,7 +210,7 @@ namespace FlickrUpload
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(497, 254);
-            this.Controls.Add(this.captureListBox);
+            this.Controls.Add(this.captureListPanel);
             this.Controls.Add(this.menuBar);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -227,7 +227,7 @@ namespace FlickrUpload
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MainForm_MouseMove);
             this.menuBar.ResumeLayout(false);
             this.menuBar.PerformLayout();
-            this.captureListBox.ResumeLayout(false);
+            this.captureListPanel.ResumeLayout(false);
             this.captureItemContextMenuStrip.ResumeLayout(false);
             this.trayIconMenu.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -393,7 +393,7 @@ namespace FlickrUpload
             this.WindowState = FormWindowState.Maximized;
             this.FormBorderStyle = FormBorderStyle.None;
             this.menuBar.Visible = false;
-            this.captureListBox.Visible = false;
+            this.captureListPanel.Visible = false;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace FlickrUpload
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             if (this.captureManager.IsCaptureMode) this.Bounds = this.normalBounds;
             this.menuBar.Visible = true;
-            this.captureListBox.Visible = true;
+            this.captureListPanel.Visible = true;
             this.captureManager.IsCaptureMode = false;
         }
 
