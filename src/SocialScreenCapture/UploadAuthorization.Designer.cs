@@ -26,7 +26,7 @@ namespace FlickrUpload {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AuthorizationForm));
 			this.lblAuthStatus = new System.Windows.Forms.Label();
 			this.lblInstructions = new System.Windows.Forms.Label();
-			this.lblSizeWarning = new System.Windows.Forms.Label();
+			this.lblNotice = new System.Windows.Forms.Label();
 			this.btnAuthorize = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -48,13 +48,13 @@ namespace FlickrUpload {
 			this.lblInstructions.TabIndex = 1;
 			this.lblInstructions.Text = "Instructions";
 			// 
-			// lblSizeWarning
+			// lblNotice
 			// 
-			this.lblSizeWarning.Location = new System.Drawing.Point(12, 209);
-			this.lblSizeWarning.Name = "lblSizeWarning";
-			this.lblSizeWarning.Size = new System.Drawing.Size(392, 17);
-			this.lblSizeWarning.TabIndex = 2;
-			this.lblSizeWarning.Text = "Note";
+			this.lblNotice.Location = new System.Drawing.Point(12, 209);
+			this.lblNotice.Name = "lblNotice";
+			this.lblNotice.Size = new System.Drawing.Size(392, 17);
+			this.lblNotice.TabIndex = 2;
+			this.lblNotice.Text = "Note";
 			// 
 			// btnAuthorize
 			// 
@@ -86,7 +86,7 @@ namespace FlickrUpload {
 			this.ClientSize = new System.Drawing.Size(417, 235);
 			this.Controls.Add(this.btnCancel);
 			this.Controls.Add(this.btnAuthorize);
-			this.Controls.Add(this.lblSizeWarning);
+			this.Controls.Add(this.lblNotice);
 			this.Controls.Add(this.lblInstructions);
 			this.Controls.Add(this.lblAuthStatus);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -107,7 +107,7 @@ namespace FlickrUpload {
 
 		private Label lblAuthStatus;
 		private Label lblInstructions;
-		private Label lblSizeWarning;
+		private Label lblNotice;
 		private Button btnAuthorize;
 		private Button btnCancel;
 	}

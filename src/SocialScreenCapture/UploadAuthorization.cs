@@ -60,7 +60,7 @@ namespace FlickrUpload {
 			// Set some text.
 			lblAuthStatus.Text = IntroText;
 			lblInstructions.Text = ProcessText;
-			lblSizeWarning.Text = InternetNotice;
+			lblNotice.Text = InternetNotice;
 		}
 
 		private void btnAuthorize_Click(object sender, EventArgs e) {
@@ -72,7 +72,7 @@ namespace FlickrUpload {
 					// change the appropriate text.
 					lblAuthStatus.Text = ReturnNotice;
 					lblInstructions.Text = CompleteInstruction;
-					lblSizeWarning.Text = RevokeNotice;
+					lblNotice.Text = RevokeNotice;
 					btnAuthorize.Text = "Complete Authorization";
 				} catch (Exception ex) {
 					MessageBox.Show(ex.Message, Text);

@@ -29,7 +29,7 @@ namespace FlickrUpload {
 			this.lblUploading = new System.Windows.Forms.Label();
 			this.pbUpload = new System.Windows.Forms.ProgressBar();
 			this.grpDetails = new System.Windows.Forms.GroupBox();
-			this.cbxPublicFile = new System.Windows.Forms.CheckBox();
+			this.cbxSearchableFile = new System.Windows.Forms.CheckBox();
 			this.cbxFriendFile = new System.Windows.Forms.CheckBox();
 			this.cbxFamilyFile = new System.Windows.Forms.CheckBox();
 			this.cbxPrivateFile = new System.Windows.Forms.CheckBox();
@@ -75,7 +75,7 @@ namespace FlickrUpload {
 			this.lblUploading.AutoSize = true;
 			this.lblUploading.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lblUploading.Location = new System.Drawing.Point(11, 21);
-			this.lblUploading.Name = "label2";
+			this.lblUploading.Name = "lblUploading";
 			this.lblUploading.Size = new System.Drawing.Size(71, 13);
 			this.lblUploading.TabIndex = 1;
 			this.lblUploading.Text = "Uploading file:";
@@ -90,7 +90,7 @@ namespace FlickrUpload {
 			// 
 			// grpDetails
 			// 
-			this.grpDetails.Controls.Add(this.cbxPublicFile);
+			this.grpDetails.Controls.Add(this.cbxSearchableFile);
 			this.grpDetails.Controls.Add(this.cbxFriendFile);
 			this.grpDetails.Controls.Add(this.cbxFamilyFile);
 			this.grpDetails.Controls.Add(this.cbxPrivateFile);
@@ -109,17 +109,17 @@ namespace FlickrUpload {
 			this.grpDetails.TabStop = false;
 			this.grpDetails.Text = "File Details - ";
 			// 
-			// cbxPublicFile
+			// cbxSearchableFile
 			// 
-			this.cbxPublicFile.AutoSize = true;
-			this.cbxPublicFile.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.cbxPublicFile.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.cbxPublicFile.Location = new System.Drawing.Point(248, 100);
-			this.cbxPublicFile.Name = "cbxPublicFile";
-			this.cbxPublicFile.Size = new System.Drawing.Size(77, 17);
-			this.cbxPublicFile.TabIndex = 10;
-			this.cbxPublicFile.Text = "SearchEngines";
-			this.cbxPublicFile.UseVisualStyleBackColor = true;
+			this.cbxSearchableFile.AutoSize = true;
+			this.cbxSearchableFile.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.cbxSearchableFile.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.cbxSearchableFile.Location = new System.Drawing.Point(248, 100);
+			this.cbxSearchableFile.Name = "cbxSearchableFile";
+			this.cbxSearchableFile.Size = new System.Drawing.Size(77, 17);
+			this.cbxSearchableFile.TabIndex = 10;
+			this.cbxSearchableFile.Text = "SearchEngines";
+			this.cbxSearchableFile.UseVisualStyleBackColor = true;
 			// 
 			// cbxFriendFile
 			// 
@@ -180,7 +180,7 @@ namespace FlickrUpload {
 			this.lblTags.AutoSize = true;
 			this.lblTags.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lblTags.Location = new System.Drawing.Point(11, 73);
-			this.lblTags.Name = "label1";
+			this.lblTags.Name = "lblTags";
 			this.lblTags.Size = new System.Drawing.Size(31, 13);
 			this.lblTags.TabIndex = 4;
 			this.lblTags.Text = "Tags:";
@@ -198,7 +198,7 @@ namespace FlickrUpload {
 			this.lblDescription.AutoSize = true;
 			this.lblDescription.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lblDescription.Location = new System.Drawing.Point(11, 47);
-			this.lblDescription.Name = "label2";
+			this.lblDescription.Name = "lblDescription";
 			this.lblDescription.Size = new System.Drawing.Size(60, 13);
 			this.lblDescription.TabIndex = 2;
 			this.lblDescription.Text = "Description:";
@@ -217,7 +217,7 @@ namespace FlickrUpload {
 			this.lblTitle.AutoSize = true;
 			this.lblTitle.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lblTitle.Location = new System.Drawing.Point(11, 21);
-			this.lblTitle.Name = "label4";
+			this.lblTitle.Name = "lblTitle";
 			this.lblTitle.Size = new System.Drawing.Size(27, 13);
 			this.lblTitle.TabIndex = 0;
 			this.lblTitle.Text = "Title:";
@@ -288,6 +288,6 @@ namespace FlickrUpload {
 		private CheckBox cbxFriendFile;
 		private CheckBox cbxFamilyFile;
 		private CheckBox cbxPrivateFile;
-		private CheckBox cbxPublicFile;
+		private CheckBox cbxSearchableFile;
 	}
 }

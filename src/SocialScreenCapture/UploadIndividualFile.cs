@@ -46,7 +46,7 @@ namespace FlickrUpload {
 				UploadExtender.IsFamily = cbxFamilyFile.Checked;
 				UploadExtender.IsFriend = cbxFriendFile.Checked;
 				UploadExtender.IsPublic = !cbxPrivateFile.Checked;
-				UploadExtender.IsSearchable = cbxPublicFile.Checked;
+				UploadExtender.IsSearchable = cbxSearchableFile.Checked;
 				UploadExtender.FileDescription = tbxFileDescription.Text;
 				UploadExtender.FileTags = tbxFileTags.Text;
 				UploadExtender.FileTitle = tbxFileTitle.Text;
